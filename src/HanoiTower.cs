@@ -111,9 +111,8 @@ namespace HanoiTower
                 {
                     // When robPos equals zielPos this branch runs with a count of zero.
                     StartRobMotor(mSaule, Dir.Left, SpeedFull, robPos - zielPos);
-                    // The left-turn result is subtracted, mirroring the right-turn branch, so
-                    // robPos follows the direction actually driven.
-                    robPos = zielPos - WaitForMotor(mSaule);
+                    // A left turn stopped early stands above the target by the pulses left.
+                    robPos = zielPos + WaitForMotor(mSaule);
                 }
             }
 

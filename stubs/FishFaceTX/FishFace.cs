@@ -29,8 +29,8 @@ namespace FishFaceTX
         {
         }
 
-        // Impulses run past the count: the simulated motor stops exactly on its count,
-        // or turning left toward position 0 on its end switch.
+        // Pulses left of the count when the motor stops early, e.g. on its end switch;
+        // the simulated motor always reaches its count.
         public int WaitForMotor(Mot motor)
         {
             return 0;
